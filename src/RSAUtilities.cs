@@ -49,7 +49,7 @@ namespace DllProductCodeGenerator
             {
                 return null;
             }           
-            return System.Text.Encoding.Default.GetString(bytes);
+            return System.Text.Encoding.GetEncoding(28591).GetString(bytes);
         }
 
 		
@@ -61,7 +61,7 @@ namespace DllProductCodeGenerator
 		/// <returns>byte[]</returns>
         public byte[] decodeLogo(string encode)
         {
-            return System.Text.Encoding.Default.GetBytes(encode);
+            return System.Text.Encoding.GetEncoding(28591).GetBytes(encode);
         }
 
 	}

@@ -132,5 +132,28 @@ namespace DllProductCodeGenerator.Tests
 			}
 			Assert.NotEqual(text, other);
 		}
+
+		[Fact]
+		public void logoSurvivesTheKey()
+		{
+			ProductCodeService service = new ProductCodeService();
+			byte[] all = Enumerable.Range(0, 256).Select(i => (byte)i).ToArray();
+			Assert.Equal(all, service.decodeLogo(service.encodeLogo(all)));
+
+			Color colour = Color.FromArgb(255, 10, 200, 30);
+			MemoryStream png = new MemoryStream();
+			using (Bitmap bitmap = new Bitmap(5, 3))
+			{
+				bitmap.SetPixel(2, 1, colour);
+				bitmap.Save(png, ImageFormat.Png);
+			}
+			ProductCode code = sample();
+			code.logo = service.encodeLogo(png.ToArray());
+			code.logoType = "png";
+
+			Bitmap logo = (Bitmap)service.decode(service.encode(code).encodedProductCode).imageLogo;
+			Assert.Equal(new Size(5, 3), logo.Size);
+			Assert.Equal(colour.ToArgb(), logo.GetPixel(2, 1).ToArgb());
+		}
 	}
 }
