@@ -11,6 +11,15 @@ namespace Example
 	/// </summary>
 	class Program
 	{
+		static void addModule(ProductCode productCode, string moduleID, string moduleName, bool permission)
+		{
+			ModulePermission modulePermission = new ModulePermission();
+			modulePermission.moduleID = moduleID;
+			modulePermission.moduleName = moduleName;
+			modulePermission.permission = permission;
+			productCode.addModulePermission(modulePermission);
+		}
+
 		static void Main(string[] args)
 		{
 			ProductCodeService service = new ProductCodeService();
@@ -24,14 +33,8 @@ namespace Example
 			productCode.serialNumber = "SN-0001";
 			productCode.issuedDate = DateTime.Today;
 			productCode.expiredDate = DateTime.Today.AddYears(1);
-			foreach (string[] module in new[] { new[] { "M01", "Accounting", "true" }, new[] { "M02", "Reports", "false" } })
-			{
-				ModulePermission modulePermission = new ModulePermission();
-				modulePermission.moduleID = module[0];
-				modulePermission.moduleName = module[1];
-				modulePermission.permission = bool.Parse(module[2]);
-				productCode.addModulePermission(modulePermission);
-			}
+			addModule(productCode, "M01", "Accounting", true);
+			addModule(productCode, "M02", "Reports", false);
 			if (args.Length > 1)
 			{
 				productCode.logo = service.encodeLogo(File.ReadAllBytes(args[1]));
