@@ -24,19 +24,14 @@ namespace DllProductCodeGenerator
 		public string encode(String sData, String sPublicKey) 
 		{
             CryptorEngine engine = new CryptorEngine();
-            string cryptString = "";
-            cryptString = engine.Encrypt(sData, true, sPublicKey);
-			
-            return cryptString;
+            return engine.Encrypt(sData, true, sPublicKey);
 		} 
 
 		
 		public string decode(String sEnCodedData, String sprivateKey) 
 		{
             CryptorEngine engine = new CryptorEngine();
-            string cryptString = "";
-            cryptString = engine.Decrypt(sEnCodedData, true, sprivateKey);
-			return cryptString;
+            return engine.Decrypt(sEnCodedData, true, sprivateKey);
 		} 
 		/// <summary>
 		/// Mã hóa file Logo
