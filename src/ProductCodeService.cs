@@ -23,7 +23,7 @@ namespace DllProductCodeGenerator
             {
                 productCode.imageLogo = new Bitmap(this.showImage(this.decodeLogo(productCode.logo)));
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
             return productCode;
